@@ -57,7 +57,7 @@ namespace UnityEngine
         /// </summary>
         public T AddComponent<T>() where T : Component, new()
         {
-            T component = new T { gameObject = this };
+            T component = new T();
             components.Add(component);
             Send(component, "Awake");
             if (activeSelf)
@@ -93,7 +93,6 @@ namespace UnityEngine
 
     public class Component
     {
-        public GameObject gameObject { get; internal set; }
     }
 
     public class MonoBehaviour : Component
@@ -129,7 +128,6 @@ namespace UnityEngine
         }
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
     public class HeaderAttribute : Attribute
     {
         public HeaderAttribute(string header)
@@ -137,7 +135,6 @@ namespace UnityEngine
         }
     }
 
-    [AttributeUsage(AttributeTargets.Field)]
     public class SerializeField : Attribute
     {
     }
