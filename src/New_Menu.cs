@@ -45,6 +45,11 @@ public class New_Menu : MonoBehaviour
         Controls.Enable();
     }
 
+    private void OnDisable()
+    {
+        Controls.Disable();
+    }
+
     void Awake()
     {
         Controls = new InputMaster();
